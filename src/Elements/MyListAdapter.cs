@@ -75,7 +75,7 @@ namespace IxmeTra.Elements
     /// Shared typefaces. They must be loaded before any apply method runs, because a null typeface
     /// makes SetTypeface fall back to the default font.
     /// </summary>
-    public class myFonts
+    public static class myFonts
     {
 
         public static Typeface tfNotoKufiArabic_Bold;
@@ -93,37 +93,37 @@ namespace IxmeTra.Elements
 
      
 
-        public static void fontTitle(TextView txtView)
+        public static void fontTitle(this TextView txtView)
         {
             txtView.SetTypeface(tfNotoKufiArabic_Bold, TypefaceStyle.Normal);
 
         }
-        public static void fontButton(Button button)
+        public static void fontButton(this Button button)
         {
             button.SetTypeface(tfNotoKufiArabic_Bold, TypefaceStyle.Normal);
         }
 
-        public static void fontColumnTitle(TextView txtView)
+        public static void fontColumnTitle(this TextView txtView)
         {
             txtView.SetTypeface(tfShahd_Font_Regular, TypefaceStyle.Bold);
 
         }
-        public static void fontColumnDetails(TextView txtView)
+        public static void fontColumnDetails(this TextView txtView)
         {
             txtView.SetTypeface(tfShahd_Font_Regular, TypefaceStyle.Bold);
 
         }
-        public static void fontColumnDetails(EditText editText)
+        public static void fontColumnDetails(this EditText editText)
         {
             editText.SetTypeface(tfShahd_Font_Regular, TypefaceStyle.Bold);
         }
 
-        public static void fontNumberOrDate(TextView txtView)
+        public static void fontNumberOrDate(this TextView txtView)
         {
             txtView.SetTypeface(tfSC_REHAN, TypefaceStyle.Bold);
 
         }
-        public static void fontListMain(TextView txtView)
+        public static void fontListMain(this TextView txtView)
         {
             txtView.SetTypeface(tfNizarBBCKurdish_Bold, TypefaceStyle.Bold);
 
