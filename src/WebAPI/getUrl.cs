@@ -14,9 +14,9 @@ namespace IxmeTra.WebAPI
     {
         /// <summary>
         /// Every address starts with this base, so a change of host or port applies to all
-        /// endpoints at once.
+        /// endpoints at once. IXMETRA_API_URL, when set, takes the place of the address in the code.
         /// </summary>
-        static string url = "https://api.justice-portal.example:8022";
+        static string url => System.Environment.GetEnvironmentVariable("IXMETRA_API_URL") ?? "https://api.justice-portal.example:8022";
         public static string conn()
         {
             // Every address carries the Yaho value from ValueStatic as its first query parameter,
