@@ -12,6 +12,7 @@ using Java.Util.Regex;
 using IxmeTra.Models;
 using Plugin.Connectivity;
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using static IxmeTra.Elements.ValueStatic;
@@ -154,6 +155,47 @@ namespace IxmeTra.Elements
                     progress.Dismiss();
                     new VibratorAndSound(context).chick();
                     snackbar(context);
+                }
+            });
+        }
+
+        /// <summary>
+        /// A download of rows: the progress spinner with runDownloadData's timeout while work runs
+        /// on a Task; back on the UI thread the spinner is dismissed, then no rows show
+        /// dialogNoFoundData, rows go to show, and an exception on the way (an unreachable service
+        /// makes GetJson return text that no parser reads) shows dialogNoNet.
+        /// </summary>
+        [Obsolete]
+        public static void downloadRows<T>(Activity context, Func<List<T>> work, Action<List<T>> show)
+        {
+            ProgressDialog progress = progressSpinner(context);
+            progress.Show();
+            runDownloadData(context, progress, 30);
+            Task.Factory.StartNew(() =>
+            {
+                try
+                {
+                    List<T> rows = work();
+                    context.RunOnUiThread(() =>
+                    {
+                        progress.Dismiss();
+                        if (rows.Count == 0)
+                        {
+                            dialogNoFoundData(context);
+                        }
+                        else
+                        {
+                            show(rows);
+                        }
+                    });
+                }
+                catch (Exception)
+                {
+                    context.RunOnUiThread(() =>
+                    {
+                        progress.Dismiss();
+                        dialogNoNet(context);
+                    });
                 }
             });
         }

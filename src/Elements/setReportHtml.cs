@@ -138,6 +138,21 @@ namespace IxmeTra.Elements
             return value;
         }
 
+        /// <summary>
+        /// One table row, a cell a value: each value HTML-encoded and in bold, a null one as an
+        /// empty cell; the head row is shaded as the case report's labels are.
+        /// </summary>
+        public static string setRow(bool head, params string[] values)
+        {
+            string value = "<tr>";
+            foreach (string cell in values)
+            {
+                value += "<td align=\"center\"" + (head ? " style=\"background-color:#2196f399;\"" : "") + ">"
+                    + setReportHtml.valueBold(System.Net.WebUtility.HtmlEncode(cell ?? "")) + "</td>";
+            }
+            return value + "</tr>";
+        }
+
         public static string newLine()
         {
            return "<br>";
