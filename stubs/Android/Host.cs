@@ -42,6 +42,9 @@ namespace StandIn
         public static void Reset(string dataDir)
         {
             uiThread = Environment.CurrentManagedThreadId;
+            // The app runs its sounds, vibrations and download timeouts as Tasks, some of them
+            // sleeping; enough pool threads keep the short ones from waiting behind those.
+            ThreadPool.SetMinThreads(32, 32);
             foreach (Activity a in Activities.ToList()) a.Finish();
             lock (gate) { queue.Clear(); log.Clear(); }
             Activities.Clear(); Dialogs.Clear(); Toasts.Clear(); PrintJobs.Clear();
