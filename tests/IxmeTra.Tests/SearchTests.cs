@@ -80,8 +80,9 @@ public class SearchTests : AppTest
         Assert.Contains("محكمة غرب الأمانة الابتدائية", page);
         Assert.Contains("بيانات القضية رقم 3 - 2022", page);
         Assert.Contains("شركة &lt;الأمل&gt; &amp; شركاه", page);
-        Assert.Contains("تأجيل لتقديم المستندات", page);
-        Assert.Equal(3, page.Split("عبدالرحمن يحيى الشامي").Length - 1);
+        Assert.Contains("<b>تأجيل لإعلان المدعى عليه</b>", page);
+        Assert.Contains("<b>تأجيل لتقديم المستندات</b>", page);
+        Assert.Equal(2, page.Split("<tr><td align=\"center\"><b>").Length - 1);
         Assert.Equal("3 - 2022", IxmeTra.Elements.DataStatic.retCaseData.Fld_CaseHandlyNo);
 
         Click("dispaly_print_fab");
