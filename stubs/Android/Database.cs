@@ -13,7 +13,6 @@ namespace Android.Database
 {
     public interface ICursor
     {
-        int Count { get; }
         bool IsAfterLast { get; }
         bool MoveToFirst();
         bool MoveToNext();

@@ -32,8 +32,6 @@ namespace Android.Graphics
             }
             return new Typeface(path);
         }
-
-        public override string ToString() => Path;
     }
 
     public struct Color
@@ -60,8 +58,6 @@ namespace Android.Graphics
         }
 
         public static implicit operator int(Color color) => unchecked((int)color.argb);
-
-        public override string ToString() => "#" + argb.ToString("x8");
     }
 }
 

@@ -200,7 +200,7 @@ namespace StandIn
         static void Describe(View view, StringBuilder sb, string indent)
         {
             if (view.Id != View.NoId) sb.Append(indent).Append(ResourceName("Id", view.Id)).Append(": ").AppendLine(view.Describe());
-            if (view is AdapterView list && list.Adapter != null && view is ListView)
+            if (view is ListView list && list.Adapter != null)
             {
                 for (int i = 0; i < list.Adapter.Count; i++)
                     sb.Append(indent).Append("  ").Append(i).Append(": ").AppendLine(Row(list.Adapter.GetView(i, null, list)));

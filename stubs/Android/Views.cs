@@ -26,7 +26,6 @@ namespace Android.Views
 
         public Context Context { get; }
         public int Id { get; set; } = NoId;
-        public ViewGroup Parent { get; internal set; }
         public int BackgroundResource { get; private set; }
         public Color BackgroundColor { get; private set; }
         public Animation Animation { get; private set; }
@@ -77,7 +76,6 @@ namespace Android.Views
 
         public void AddView(View child)
         {
-            child.Parent = this;
             children.Add(child);
         }
     }
