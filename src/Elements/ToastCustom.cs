@@ -101,8 +101,8 @@ namespace IxmeTra.Elements
         /// </summary>
         private static void snackbar(Activity context)
         {
-            // CurrentFocus is null when nothing has focus, and Make then throws.
-            Snackbar snackbar = Snackbar.Make(context.CurrentFocus, "فشل التحميل...\nالرجاء الإتصال بالإنترنت", Snackbar.LengthIndefinite);
+            // Anchored on the focused view, else on the content view when nothing has focus.
+            Snackbar snackbar = Snackbar.Make(context.CurrentFocus ?? context.FindViewById(Android.Resource.Id.Content), "فشل التحميل...\nالرجاء الإتصال بالإنترنت", Snackbar.LengthIndefinite);
             snackbar.SetAction("موافق", (v) =>
             {
                 context.Finish();

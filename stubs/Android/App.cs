@@ -8,6 +8,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+namespace Android
+{
+    /// <summary>The platform's own resources.</summary>
+    public static class Resource
+    {
+        public static class Id
+        {
+            public const int Content = 16908290;
+        }
+    }
+}
+
 namespace Android.App
 {
     [AttributeUsage(AttributeTargets.Class)]
@@ -41,8 +53,10 @@ namespace Android.App
             content = LayoutInflater.Inflate(layoutResID, null);
         }
 
+        /// <summary>Android.Resource.Id.Content finds the content view.</summary>
         public View FindViewById(int id)
         {
+            if (id == Android.Resource.Id.Content) return content;
             return Windows.Select(v => v.FindViewById(id)).FirstOrDefault(v => v != null);
         }
 

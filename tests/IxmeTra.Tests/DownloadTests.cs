@@ -1,3 +1,4 @@
+using Android.App;
 using Android.Widget;
 using IxmeTra.Elements;
 using StandIn;
@@ -22,6 +23,17 @@ public class DownloadTests : AppTest
         Host.RunFor(2000);
         Assert.Null(Host.Current.FindViewById(Resource.Id.snackbar_text));
 
+        TimesOut(screen);
+
+        // Nothing has focus on the settings screen: it has no field.
+        Item("listDrawer", 4);
+        Assert.IsType<ViewOptions>(Host.Current);
+        Assert.Null(Host.Current.CurrentFocus);
+        TimesOut(Host.Current);
+    }
+
+    static void TimesOut(Activity screen)
+    {
         var late = ToastCustom.progressSpinner(screen);
         late.Show();
         ToastCustom.runDownloadData(screen, late, 1);
