@@ -69,8 +69,8 @@ namespace IxmeTra.source
             db.ExecSQL(create5);
         }
         /// <summary>
-        /// Drops every cached table and creates nothing, so after a version bump the tables stay
-        /// missing until OnCreate runs again; all cached rows are lost.
+        /// Drops every cached table and creates them again empty, so after a version bump the
+        /// cached rows are lost until the basic data is updated.
         /// </summary>
         public override void OnUpgrade(SQLiteDatabase db, int oldVersion, int newVersion)
         {
@@ -86,6 +86,7 @@ namespace IxmeTra.source
             db.ExecSQL(drop3);
             db.ExecSQL(drop4);
             db.ExecSQL(drop5);
+            OnCreate(db);
 
         }
     }

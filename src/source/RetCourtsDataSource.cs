@@ -84,6 +84,7 @@ namespace IxmeTra.source
                 retList.Add(c8.GetString(0));
                 c8.MoveToNext();
             }
+            c8.Close();
             return retList;
         }
 
@@ -104,6 +105,7 @@ namespace IxmeTra.source
                 retList.Add(c8.GetString(0));
                 c8.MoveToNext();
             }
+            c8.Close();
             return retList;
         }
         //get Primary Key
@@ -127,6 +129,7 @@ namespace IxmeTra.source
                 Fld_PlaceCourtsNo = c7.GetInt(0);
                 c7.MoveToNext();
             }
+            c7.Close();
             return Fld_PlaceCourtsNo;
         }
     }

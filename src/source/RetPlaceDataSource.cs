@@ -70,6 +70,7 @@ namespace IxmeTra.source
                 c8.MoveToNext();
             }
 
+            c8.Close();
             return retList;
         }
 
@@ -94,6 +95,7 @@ namespace IxmeTra.source
                 c7.MoveToNext();
             }
 
+            c7.Close();
             return Fld_PlaceNo;
         }
         //ارجاع الرقم للاسم
@@ -134,6 +136,7 @@ namespace IxmeTra.source
                 c7.MoveToNext();
             }
 
+            c7.Close();
             return Fld_PlaceNo;
         }
         //ارجاع البيانات للاسم
@@ -158,6 +161,7 @@ namespace IxmeTra.source
                 c7.MoveToNext();
             }
 
+            c7.Close();
             return retString;
         }
         //ارجاع البيانات للاسم
@@ -196,6 +200,7 @@ namespace IxmeTra.source
                 c7.MoveToNext();
             }
 
+            c7.Close();
             return retString;
         }
     }

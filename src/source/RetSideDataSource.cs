@@ -69,6 +69,7 @@ namespace IxmeTra.source
                 retList.Add(c.GetString(0));
                 c.MoveToNext();
             }
+            c.Close();
             return retList;
         }
 
@@ -92,6 +93,7 @@ namespace IxmeTra.source
                 c7.MoveToNext();
             }
 
+            c7.Close();
             return courtType;
         }
     }

@@ -69,6 +69,7 @@ namespace IxmeTra.source
                 c8.MoveToNext();
             }
 
+            c8.Close();
             return retList;
         }
 
@@ -90,6 +91,7 @@ namespace IxmeTra.source
                 c7.MoveToNext();
             }
 
+            c7.Close();
             return Fld_SideImpNo;
         }
 
@@ -121,6 +123,7 @@ namespace IxmeTra.source
                 c7.MoveToNext();
             }
 
+            c7.Close();
             return Fld_SideImpNo;
         }
     }

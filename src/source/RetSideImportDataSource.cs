@@ -69,6 +69,7 @@ namespace IxmeTra.source
                 c.MoveToNext();
             }
 
+            c.Close();
             return retList;
         }
 
@@ -90,6 +91,7 @@ namespace IxmeTra.source
                 c7.MoveToNext();
             }
 
+            c7.Close();
             return courtType;
         }
     }

@@ -184,5 +184,8 @@ namespace Android.Database.Sqlite
 
         /// <summary>As on Android, NULL reads as 0.</summary>
         public int GetInt(int columnIndex) => Value(columnIndex) is DBNull ? 0 : Convert.ToInt32(Value(columnIndex));
+
+        /// <summary>Releases the rows, as Android's cursor frees its window.</summary>
+        public void Close() => rows.Clear();
     }
 }

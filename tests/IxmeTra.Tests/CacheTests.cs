@@ -83,4 +83,12 @@ public class CacheTests : AppTest
         var reopened = new MySQLiteOpenHelper(Host.Current, "IxmeTra.db", null, 1);
         Assert.Equal(3, new RetSideDataSource(reopened).getList().Count);
     }
+
+    [Fact]
+    public void A_new_database_version_empties_the_cached_tables_and_keeps_them()
+    {
+        var upgraded = new MySQLiteOpenHelper(Host.Current, "IxmeTra.db", null, 2);
+        Assert.Equal(new[] { "الكل" }, new RetSideDataSource(upgraded).getList());
+        Assert.Empty(new RetCourtsDataSource(upgraded).getList());
+    }
 }
