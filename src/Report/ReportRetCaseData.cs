@@ -79,13 +79,12 @@ namespace IxmeTra.Report
         }
 
         /// <summary>
-        /// WebUtility.HtmlEncode returns null for a null input. The wrapping helpers then call
-        /// Replace on that value, so a null field throws a NullReferenceException here instead of
-        /// rendering an empty cell.
+        /// A null field is encoded as empty text, so its cell renders empty; WebUtility.HtmlEncode
+        /// would return null, on which the wrapping helpers' Replace throws.
         /// </summary>
         private static string encode(string value)
         {
-            return WebUtility.HtmlEncode(value);
+            return WebUtility.HtmlEncode(value ?? "");
         }
 
 

@@ -62,5 +62,9 @@ public class ReportTests : AppTest
         Assert.Contains("<b>منظورة - قيد المرافعة</b>", html);
         Assert.Contains("<b>4</b>", html);
         Assert.EndsWith("</table>", html);
+
+        row.Fld_CaseNextSeatDate = null;
+        row.Fld_EmployeeName1 = null;
+        Assert.EndsWith("<b></b></td></tr></table>", ReportRetCaseData.setReport(row));
     }
 }
