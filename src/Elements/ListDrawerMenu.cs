@@ -62,8 +62,8 @@ namespace IxmeTra.Elements
             VibratorAndSound vc = new VibratorAndSound(this.context);
             vc.chick();
             // e.Id is the list position, because DrawerScreenAdapter.GetItemId returns the
-            // position.
-            var item = ListDrawerMenu.listItem[(int)e.Id];
+            // position; the item is read from the list this drawer shows.
+            var item = ((DrawerScreenAdapter)listDrawer.Adapter)[(int)e.Id];
             type = null;
             // Items are routed by their Arabic title text. Renaming a title in the lists without
             // changing the match here stops that item from working.

@@ -150,11 +150,13 @@ namespace IxmeTra.Elements
                 // and only a timeout with the dialog still showing takes this path.
                 if (i >= maxTime && progress.IsShowing)
                 {
-                    // These UI calls run on the worker thread started above, not on the main
-                    // thread.
-                    progress.Dismiss();
-                    new VibratorAndSound(context).chick();
-                    snackbar(context);
+                    // The UI calls go back to the main thread.
+                    context.RunOnUiThread(() =>
+                    {
+                        progress.Dismiss();
+                        new VibratorAndSound(context).chick();
+                        snackbar(context);
+                    });
                 }
             });
         }
@@ -203,7 +205,7 @@ namespace IxmeTra.Elements
         public static void dialogNoNet(Activity context)
         {
             Dialog dialog = new Dialog(context);
-            dialog.RequestWindowFeature(context.TaskId);
+            dialog.RequestWindowFeature((int)WindowFeatures.NoTitle);
             dialog.SetContentView(Resource.Layout.dialog_content_title);
             TextView txt_title = (TextView)dialog.FindViewById(Resource.Id.dialog_title);
             TextView txt_details = (TextView)dialog.FindViewById(Resource.Id.dialog_content);
@@ -225,7 +227,7 @@ namespace IxmeTra.Elements
         public static void dialogNoData(Activity context)
         {
             Dialog dialog = new Dialog(context);
-            dialog.RequestWindowFeature(context.TaskId);
+            dialog.RequestWindowFeature((int)WindowFeatures.NoTitle);
             dialog.SetContentView(Resource.Layout.dialog_content_title);
             TextView txt_title = (TextView)dialog.FindViewById(Resource.Id.dialog_title);
             TextView txt_details = (TextView)dialog.FindViewById(Resource.Id.dialog_content);
@@ -252,7 +254,7 @@ namespace IxmeTra.Elements
         public static void dialogNoFoundData(Activity context)
         {
             Dialog dialog = new Dialog(context);
-            dialog.RequestWindowFeature(context.TaskId);
+            dialog.RequestWindowFeature((int)WindowFeatures.NoTitle);
             dialog.SetCancelable(false);
             dialog.SetContentView(Resource.Layout.dialog_content_title);
             TextView txt_title = (TextView)dialog.FindViewById(Resource.Id.dialog_title);
@@ -279,8 +281,7 @@ namespace IxmeTra.Elements
         public static void dialog(Activity context, string title, string details)
         {
             Dialog dialog = new Dialog(context);
-            // Passes the activity's TaskId as a window feature flag, as the other dialogs here do.
-            dialog.RequestWindowFeature(context.TaskId);
+            dialog.RequestWindowFeature((int)WindowFeatures.NoTitle);
             dialog.SetCancelable(false);
             dialog.SetContentView(Resource.Layout.dialog_content_title);
             TextView txt_title = (TextView)dialog.FindViewById(Resource.Id.dialog_title);

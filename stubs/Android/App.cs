@@ -38,7 +38,6 @@ namespace Android.App
         readonly List<View> decor = new List<View>();
 
         public bool IsFinishing { get; private set; }
-        public int TaskId => 1;
         public LayoutInflater LayoutInflater => new LayoutInflater(this);
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }

@@ -15,6 +15,8 @@ namespace Android.Views
     [Flags]
     public enum GravityFlags { Center = 17 }
 
+    public enum WindowFeatures { NoTitle = 1 }
+
     public class View
     {
         public const int NoId = -1;
