@@ -85,13 +85,12 @@ namespace IxmeTra.WebAPI
             request.Headers.Add("Authorization", "Bearer " + ValueStatic.token);
             request.Timeout = int.MaxValue;
             request.Method = "GET";
-            WebResponse response = null;
-
-            response = request.GetResponse();
-            Stream dataStream = response.GetResponseStream();
-            StreamReader sr = new StreamReader(dataStream);
-            string result = sr.ReadToEnd();
-            return result;
+            using (WebResponse response = request.GetResponse())
+            using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+            {
+                string result = sr.ReadToEnd();
+                return result;
+            }
         }
 
       
@@ -155,12 +154,12 @@ namespace IxmeTra.WebAPI
             request = WebRequest.Create(url);
             request.Timeout = int.MaxValue;
             request.Method = "GET";
-            WebResponse response = null;
-            response = request.GetResponse();
-            Stream dataStream = response.GetResponseStream();
-            StreamReader sr = new StreamReader(dataStream);
-            string result = sr.ReadToEnd();
-            return result;
+            using (WebResponse response = request.GetResponse())
+            using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+            {
+                string result = sr.ReadToEnd();
+                return result;
+            }
         }
 
         public string getJsonNoToken(string url)
@@ -548,7 +547,7 @@ namespace IxmeTra.WebAPI
                 ret.Fld_KindCasePrimNo = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_KindCasePrimNo"]).ToString());
                 ret.Fld_ImportSideNo = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_ImportSideNo"]).ToString());
                 ret.Fld_ImportPlaceCourtNo = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_ImportPlaceCourtNo"]).ToString());
-                ret.Fld_AllCaseInfoEntry = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_AllStateNo"]).ToString());
+                ret.Fld_AllCaseInfoEntry = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_AllCaseInfoEntry"]).ToString());
                 ret.Fld_AllCaseDecideEntry = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_AllCaseDecideEntry"]).ToString());
                 ret.Fld_CaseDecideEntry = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_CaseDecideEntry"]).ToString());
                 ret.Fld_FirstImportDate = ((Newtonsoft.Json.Linq.JValue)item["Fld_FirstImportDate"]).ToString();
@@ -788,7 +787,6 @@ namespace IxmeTra.WebAPI
 
             List<RetCourtSittingsData> retl = new List<RetCourtSittingsData>();
             listString = new List<string>();
-            var number = 1 ;
          
             
 
@@ -833,7 +831,7 @@ namespace IxmeTra.WebAPI
                 ret.Fld_KindCasePrimNo = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_KindCasePrimNo"]).ToString());
                 ret.Fld_ImportSideNo = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_ImportSideNo"]).ToString());
                 ret.Fld_ImportPlaceCourtNo = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_ImportPlaceCourtNo"]).ToString());
-                ret.Fld_AllCaseInfoEntry = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_AllStateNo"]).ToString());
+                ret.Fld_AllCaseInfoEntry = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_AllCaseInfoEntry"]).ToString());
                 ret.Fld_AllCaseDecideEntry = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_AllCaseDecideEntry"]).ToString());
                 ret.Fld_CaseDecideEntry = Convert.ToInt32(((Newtonsoft.Json.Linq.JValue)item["Fld_CaseDecideEntry"]).ToString());
                 ret.Fld_FirstImportDate = ((Newtonsoft.Json.Linq.JValue)item["Fld_FirstImportDate"]).ToString();
@@ -856,8 +854,8 @@ namespace IxmeTra.WebAPI
                 ret.Fld_KindCasePrimName = ((Newtonsoft.Json.Linq.JValue)item["Fld_KindCasePrimName"]).ToString();
                 ret.Fld_OrderTypeName = ((Newtonsoft.Json.Linq.JValue)item["Fld_OrderTypeName"]).ToString();
                 ret.Fld_CaseIndex = ((Newtonsoft.Json.Linq.JValue)item["Fld_CaseIndex"]).ToString();
-                ret.Number = number.ToString() + "";
-                number++;
+                // Numbered among the rows kept, so a judge's rows count from 1.
+                ret.Number = (retl.Count + 1).ToString() + "";
                 if (valueEmployeeName.Equals(""))
                 {
                     retl.Add(ret);

@@ -168,9 +168,8 @@ namespace IxmeTra.WebAPI
             string url_ = url + "/GetJson2?Yaho=" + ValueStatic.getYaho();
             url_ += string.Format("&VchNo={0}", vchNo);
             url_ += string.Format("&YearNo={0}", yearNo);
-            // CustMobile1 is appended without escaping, so a leading '+' in a phone number would
-            // reach the server as a space under form decoding.
-            url_ += "&CustMobile1=" + CustMobile1;
+            // CustMobile1 is escaped, so a leading '+' in a phone number reaches the server as '+'.
+            url_ += "&CustMobile1=" + System.Uri.EscapeDataString(CustMobile1);
             return url_;
         }
 

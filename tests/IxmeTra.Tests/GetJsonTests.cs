@@ -65,7 +65,7 @@ public class GetJsonTests : AppTest
     }
 
     [Fact]
-    public void Court_sittings_are_numbered_before_the_judge_filter_and_their_dates_put_the_day_first()
+    public void Court_sittings_are_numbered_after_the_judge_filter_and_their_dates_put_the_day_first()
     {
         Launch();
         var getJson = new GetJson();
@@ -79,6 +79,6 @@ public class GetJsonTests : AppTest
 
         var one = getJson.listRetCourtSittingsData(json, "العريقي");
         Assert.Equal("7 - 2023", one.Single().Fld_CaseHandlyNo);
-        Assert.Equal("2", one[0].Number);
+        Assert.Equal("1", one[0].Number);
     }
 }
