@@ -67,24 +67,22 @@ namespace IxmeTra.source
         {
             List<string> retList = new List<string>();
 
-            String[] cols = { "Fld_PlaceCourtsName" };
-
             // Both numbers are ints, so joining them into the SQL text cannot inject anything; the
             // result is sorted by name.
-            string sql8 = "select Fld_PlaceCourtsName from " + tableName
+            string sql = "select Fld_PlaceCourtsName from " + tableName
                 + " where Fld_SideImNo = " + Fld_SideImNo + " AND Fld_CourtTypeNo = " + Fld_CourtTypeNo
                 + " ORDER BY Fld_PlaceCourtsName";
 
-            SQLiteCursor c8 = (SQLiteCursor)db.RawQuery(sql8, null);
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, null);
             // On an empty result MoveToFirst leaves the cursor after the last row, so the loop
             // does not run and an empty list comes back.
-            c8.MoveToFirst();
-            while (!c8.IsAfterLast)
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
-                retList.Add(c8.GetString(0));
-                c8.MoveToNext();
+                retList.Add(c.GetString(0));
+                c.MoveToNext();
             }
-            c8.Close();
+            c.Close();
             return retList;
         }
 
@@ -93,43 +91,39 @@ namespace IxmeTra.source
         {
             List<string> retList = new List<string>();
 
-            String[] cols = { "Fld_PlaceCourtsName" };
-
-            string sql8 = "select Fld_PlaceCourtsName from " + tableName
+            string sql = "select Fld_PlaceCourtsName from " + tableName
                 + " ORDER BY Fld_PlaceCourtsName";
 
-            SQLiteCursor c8 = (SQLiteCursor)db.RawQuery(sql8, null);
-            c8.MoveToFirst();
-            while (!c8.IsAfterLast)
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, null);
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
-                retList.Add(c8.GetString(0));
-                c8.MoveToNext();
+                retList.Add(c.GetString(0));
+                c.MoveToNext();
             }
-            c8.Close();
+            c.Close();
             return retList;
         }
         //get Primary Key
         public int getFld_PlaceCourtsNo(string Fld_PlaceCourtsName)
         {
             // Returns -1 if no name matches; if several match, the last row read wins.
-            String[] cols = { "Fld_PlaceCourtsNo" };
-
             // LIKE makes the match ignore ASCII case, and a '%' or '_' in the name acts as a
             // wildcard.
-            string sql7 = "select Fld_PlaceCourtsNo from " + tableName + " where Fld_PlaceCourtsName Like ?";
+            string sql = "select Fld_PlaceCourtsNo from " + tableName + " where Fld_PlaceCourtsName Like ?";
 
             // A null name is sent as an empty string, which matches only an empty stored name.
-            SQLiteCursor c7 = (SQLiteCursor)db.RawQuery(sql7, new string[] { Fld_PlaceCourtsName ?? "" });
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, new string[] { Fld_PlaceCourtsName ?? "" });
 
             int Fld_PlaceCourtsNo = -1;
 
-            c7.MoveToFirst();
-            while (!c7.IsAfterLast)
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
-                Fld_PlaceCourtsNo = c7.GetInt(0);
-                c7.MoveToNext();
+                Fld_PlaceCourtsNo = c.GetInt(0);
+                c.MoveToNext();
             }
-            c7.Close();
+            c.Close();
             return Fld_PlaceCourtsNo;
         }
     }

@@ -56,21 +56,19 @@ namespace IxmeTra.source
             // place under that name unless one is stored with it.
             retList.Add("الكل");
 
-            String[] cols = { "Fld_PlaceName" };
-
             // Both filters must match exactly; there is no "all" case here, so a caller passing -1
             // gets only "الكل" back.
-            string sql8 = "select Fld_PlaceName from " + tableName + " where Fld_SideNo = " + Fld_SideNo + " AND Fld_SideImpNo = " + Fld_SideImpNo + " ORDER BY Fld_PlaceName";
+            string sql = "select Fld_PlaceName from " + tableName + " where Fld_SideNo = " + Fld_SideNo + " AND Fld_SideImpNo = " + Fld_SideImpNo + " ORDER BY Fld_PlaceName";
 
-            SQLiteCursor c8 = (SQLiteCursor)db.RawQuery(sql8, null);
-            c8.MoveToFirst();
-            while (!c8.IsAfterLast)
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, null);
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
-                retList.Add(c8.GetString(0));
-                c8.MoveToNext();
+                retList.Add(c.GetString(0));
+                c.MoveToNext();
             }
 
-            c8.Close();
+            c.Close();
             return retList;
         }
 
@@ -78,129 +76,125 @@ namespace IxmeTra.source
         //ارجاع الرقم للاسم
         public int getFld_PlaceNo(string Fld_PlaceName)
         {
-            String[] cols = { "Fld_PlaceNo" };
 
             // Matches on the name across every side; when the same name exists under several sides
             // the last row read is returned, and -1 when none match.
-            string sql7 = "select Fld_PlaceNo from " + tableName + " where Fld_PlaceName Like ?";
+            string sql = "select Fld_PlaceNo from " + tableName + " where Fld_PlaceName Like ?";
 
-            SQLiteCursor c7 = (SQLiteCursor)db.RawQuery(sql7, new string[] { Fld_PlaceName ?? "" });
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, new string[] { Fld_PlaceName ?? "" });
 
             int Fld_PlaceNo = -1;
 
-            c7.MoveToFirst();
-            while (!c7.IsAfterLast)
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
-                Fld_PlaceNo = c7.GetInt(0);
-                c7.MoveToNext();
+                Fld_PlaceNo = c.GetInt(0);
+                c.MoveToNext();
             }
 
-            c7.Close();
+            c.Close();
             return Fld_PlaceNo;
         }
         //ارجاع الرقم للاسم
         public int getFld_PlaceNo(string Fld_PlaceName, string Fld_SideNo, string Fld_SideImpNo)
         {
-            String[] cols = { "Fld_PlaceNo" };
 
             List<string> args = new List<string>();
             // "1 = 1" lets each optional filter start with AND, whichever of them are added.
-            string sql7 = "select Fld_PlaceNo from " + tableName + " where 1 = 1";
+            string sql = "select Fld_PlaceNo from " + tableName + " where 1 = 1";
             // The text NULL means "no filter on this field"; a null argument throws here instead
             // of being taken as no filter.
             if (!(Fld_SideNo.Equals("NULL")))
             {
-                sql7 = sql7 + " AND Fld_SideNo = ?";
+                sql = sql + " AND Fld_SideNo = ?";
                 args.Add(Fld_SideNo);
             }
 
             if (!(Fld_SideImpNo.Equals("NULL")))
             {
-                sql7 = sql7 + " AND Fld_SideImpNo = ?";
+                sql = sql + " AND Fld_SideImpNo = ?";
                 args.Add(Fld_SideImpNo);
             }
 
             // The name filter is always added last, so args stays in the same order as the '?'
             // placeholders.
-            sql7 = sql7 + " AND Fld_PlaceName Like ?";
+            sql = sql + " AND Fld_PlaceName Like ?";
             args.Add(Fld_PlaceName ?? "");
 
-            SQLiteCursor c7 = (SQLiteCursor)db.RawQuery(sql7, args.ToArray());
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, args.ToArray());
 
             int Fld_PlaceNo = -1;
 
-            c7.MoveToFirst();
-            while (!c7.IsAfterLast)
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
-                Fld_PlaceNo = c7.GetInt(0);
-                c7.MoveToNext();
+                Fld_PlaceNo = c.GetInt(0);
+                c.MoveToNext();
             }
 
-            c7.Close();
+            c.Close();
             return Fld_PlaceNo;
         }
         //ارجاع البيانات للاسم
         public string getFld_PlaceNo2(string Fld_PlaceName)
         {
-            String[] cols = { "Fld_PlaceNo" };
 
-            string sql7 = "select Fld_PlaceName, Fld_SideNo, Fld_SideImpNo, Fld_PlaceNo from " + tableName + " where Fld_PlaceName Like ?";
+            string sql = "select Fld_PlaceName, Fld_SideNo, Fld_SideImpNo, Fld_PlaceNo from " + tableName + " where Fld_PlaceName Like ?";
 
-            SQLiteCursor c7 = (SQLiteCursor)db.RawQuery(sql7, new string[] { Fld_PlaceName ?? "" });
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, new string[] { Fld_PlaceName ?? "" });
 
             string retString = "";//Fld_PlaceNo
 
-            c7.MoveToFirst();
-            while (!c7.IsAfterLast)
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
                 // GetInt reads a NULL side or sub-authority number as 0.
-                retString = retString + "\nFld_PlaceName = " + c7.GetString(0)
-                    + "\t\tFld_SideNo = " + c7.GetInt(1)
-                    + "\t\tFld_SideImpNo = " + c7.GetInt(2)
-                    + "\t\tFld_PlaceNo = " + c7.GetInt(3);
-                c7.MoveToNext();
+                retString = retString + "\nFld_PlaceName = " + c.GetString(0)
+                    + "\t\tFld_SideNo = " + c.GetInt(1)
+                    + "\t\tFld_SideImpNo = " + c.GetInt(2)
+                    + "\t\tFld_PlaceNo = " + c.GetInt(3);
+                c.MoveToNext();
             }
 
-            c7.Close();
+            c.Close();
             return retString;
         }
         //ارجاع البيانات للاسم
         public string getFld_PlaceNo2(string Fld_PlaceName, string Fld_SideNo, string Fld_SideImpNo)
         {
-            String[] cols = { "Fld_PlaceNo" };
 
             List<string> args = new List<string>();
-            string sql7 = "select Fld_PlaceName, Fld_SideNo, Fld_SideImpNo, Fld_PlaceNo from " + tableName + " where 1 = 1";
+            string sql = "select Fld_PlaceName, Fld_SideNo, Fld_SideImpNo, Fld_PlaceNo from " + tableName + " where 1 = 1";
             if (!(Fld_SideNo.Equals("NULL")))
             {
-                sql7 = sql7 + " AND Fld_SideNo = ?";
+                sql = sql + " AND Fld_SideNo = ?";
                 args.Add(Fld_SideNo);
             }
 
             if (!(Fld_SideImpNo.Equals("NULL")))
             {
-                sql7 = sql7 + " AND Fld_SideImpNo = ?";
+                sql = sql + " AND Fld_SideImpNo = ?";
                 args.Add(Fld_SideImpNo);
             }
 
-            sql7 = sql7 + " AND Fld_PlaceName Like ?";
+            sql = sql + " AND Fld_PlaceName Like ?";
             args.Add(Fld_PlaceName ?? "");
 
-            SQLiteCursor c7 = (SQLiteCursor)db.RawQuery(sql7, args.ToArray());
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, args.ToArray());
 
             string retString = "";//Fld_PlaceNo
 
-            c7.MoveToFirst();
-            while (!c7.IsAfterLast)
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
-                retString = retString + "\nFld_PlaceName = " + c7.GetString(0)
-                    + "\t\tFld_SideNo = " + c7.GetInt(1)
-                    + "\t\tFld_SideImpNo = " + c7.GetInt(2)
-                    + "\t\tFld_PlaceNo = " + c7.GetInt(3);
-                c7.MoveToNext();
+                retString = retString + "\nFld_PlaceName = " + c.GetString(0)
+                    + "\t\tFld_SideNo = " + c.GetInt(1)
+                    + "\t\tFld_SideImpNo = " + c.GetInt(2)
+                    + "\t\tFld_PlaceNo = " + c.GetInt(3);
+                c.MoveToNext();
             }
 
-            c7.Close();
+            c.Close();
             return retString;
         }
     }

@@ -76,25 +76,24 @@ namespace IxmeTra.source
         //ارجاع الرقم للاسم
         public int getFld_SideNo(string Fld_SideName)
         {
-            String[] cols = { "Fld_SideNo" };
 
-            string sql7 = "select Fld_SideNo from " + tableName + " where Fld_SideName Like ?";
+            string sql = "select Fld_SideNo from " + tableName + " where Fld_SideName Like ?";
 
             // LIKE makes the match ignore ASCII case and treats '%' and '_' in the name as
             // wildcards.
-            SQLiteCursor c7 = (SQLiteCursor)db.RawQuery(sql7, new string[] { Fld_SideName ?? "" });
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, new string[] { Fld_SideName ?? "" });
 
-            int courtType = -1;
+            int Fld_SideNo = -1;
 
-            c7.MoveToFirst();
-            while (!c7.IsAfterLast)
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
-                courtType = c7.GetInt(0);
-                c7.MoveToNext();
+                Fld_SideNo = c.GetInt(0);
+                c.MoveToNext();
             }
 
-            c7.Close();
-            return courtType;
+            c.Close();
+            return Fld_SideNo;
         }
     }
 }

@@ -55,75 +55,71 @@ namespace IxmeTra.source
             // "الكل" is always item zero, ahead of the database rows.
             retList.Add("الكل");
 
-            String[] cols = { "Fld_SideImpName" };
-
             // Fld_SideNo is an int, so joining it into the SQL text is harmless; -1 gives only
             // "الكل" back.
-            string sql8 = "select Fld_SideImpName from " + tableName + " where Fld_SideNo = " + Fld_SideNo + "  ORDER BY Fld_SideImpName";
+            string sql = "select Fld_SideImpName from " + tableName + " where Fld_SideNo = " + Fld_SideNo + "  ORDER BY Fld_SideImpName";
 
-            SQLiteCursor c8 = (SQLiteCursor)db.RawQuery(sql8, null);
-            c8.MoveToFirst();
-            while (!c8.IsAfterLast)
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, null);
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
-                retList.Add(c8.GetString(0));
-                c8.MoveToNext();
+                retList.Add(c.GetString(0));
+                c.MoveToNext();
             }
 
-            c8.Close();
+            c.Close();
             return retList;
         }
 
         //ارجاع الرقم للاسم
         public int getFld_SideImpNo(string Fld_SideImpName)
         {
-            String[] cols = { "Fld_SideImpNo" };
 
-            string sql7 = "select Fld_SideImpNo from " + tableName + " where Fld_SideImpName Like ?";
+            string sql = "select Fld_SideImpNo from " + tableName + " where Fld_SideImpName Like ?";
 
-            SQLiteCursor c7 = (SQLiteCursor)db.RawQuery(sql7, new string[] { Fld_SideImpName ?? "" });
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, new string[] { Fld_SideImpName ?? "" });
 
             int Fld_SideImpNo = -1;
 
-            c7.MoveToFirst();
-            while (!c7.IsAfterLast)
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
-                Fld_SideImpNo = c7.GetInt(0);
-                c7.MoveToNext();
+                Fld_SideImpNo = c.GetInt(0);
+                c.MoveToNext();
             }
 
-            c7.Close();
+            c.Close();
             return Fld_SideImpNo;
         }
 
         //ارجاع الرقم للاسم
         public int getFld_SideImpNo(string Fld_SideImpName, string Fld_SideNo)
         {
-            String[] cols = { "Fld_SideImpNo" };
 
             List<string> args = new List<string>();
-            string sql7 = "select Fld_SideImpNo from " + tableName + " where 1 = 1";
+            string sql = "select Fld_SideImpNo from " + tableName + " where 1 = 1";
             // The text NULL drops the authority filter; a null argument throws instead of being
             // treated as no filter.
             if (!(Fld_SideNo.Equals("NULL")))
             {
-                sql7 = sql7 + " AND Fld_SideNo = ?";
+                sql = sql + " AND Fld_SideNo = ?";
                 args.Add(Fld_SideNo);
             }
             // The name placeholder comes last, matching the order in which args is filled.
-            sql7 = sql7 + " AND Fld_SideImpName Like ?";
+            sql = sql + " AND Fld_SideImpName Like ?";
             args.Add(Fld_SideImpName ?? "");
-            SQLiteCursor c7 = (SQLiteCursor)db.RawQuery(sql7, args.ToArray());
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, args.ToArray());
 
             int Fld_SideImpNo = -1;
 
-            c7.MoveToFirst();
-            while (!c7.IsAfterLast)
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
-                Fld_SideImpNo = c7.GetInt(0);
-                c7.MoveToNext();
+                Fld_SideImpNo = c.GetInt(0);
+                c.MoveToNext();
             }
 
-            c7.Close();
+            c.Close();
             return Fld_SideImpNo;
         }
     }

@@ -76,23 +76,22 @@ namespace IxmeTra.source
         //ارجاع الرقم للاسم
         public int getFld_SideImNo(string Fld_SideImName)
         {
-            String[] cols = { "Fld_SideImNo" };
 
-            string sql7 = "select Fld_SideImNo from " + tableName + " where Fld_SideImName Like ?";
+            string sql = "select Fld_SideImNo from " + tableName + " where Fld_SideImName Like ?";
 
-            SQLiteCursor c7 = (SQLiteCursor)db.RawQuery(sql7, new string[] { Fld_SideImName ?? "" });
+            SQLiteCursor c = (SQLiteCursor)db.RawQuery(sql, new string[] { Fld_SideImName ?? "" });
 
-            int courtType = -1;
+            int Fld_SideImNo = -1;
 
-            c7.MoveToFirst();
-            while (!c7.IsAfterLast)
+            c.MoveToFirst();
+            while (!c.IsAfterLast)
             {
-                courtType = c7.GetInt(0);
-                c7.MoveToNext();
+                Fld_SideImNo = c.GetInt(0);
+                c.MoveToNext();
             }
 
-            c7.Close();
-            return courtType;
+            c.Close();
+            return Fld_SideImNo;
         }
     }
 }
