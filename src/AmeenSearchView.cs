@@ -97,7 +97,7 @@ namespace IxmeTra
 
         void BtnSearch_Click(object sender, EventArgs e)
         {
-            new VibratorAndSound(this).chick();
+            new VibratorAndSound(this).click();
             string side = sideNo();
             string sideImp = sideImpNo();
             string place = placeNo();

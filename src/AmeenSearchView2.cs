@@ -41,7 +41,7 @@ namespace IxmeTra
 
         void BtnSearch_Click(object sender, EventArgs e)
         {
-            new VibratorAndSound(this).chick();
+            new VibratorAndSound(this).click();
             string number = edtNumber.Text.Trim();
             if (number.Equals(""))
             {

@@ -60,7 +60,7 @@ namespace IxmeTra
 
         void BtnSearch_Click(object sender, EventArgs e)
         {
-            new VibratorAndSound(this).chick();
+            new VibratorAndSound(this).click();
             string caseNo = edtCaseNo.Text.Trim();
             if (caseNo.Equals(""))
             {

@@ -64,7 +64,7 @@ namespace IxmeTra
         private void Fab_Click(object sender, EventArgs e)
         {
 
-            new VibratorAndSound(this).chick();
+            new VibratorAndSound(this).click();
 
             createWebPrintJob();
         }

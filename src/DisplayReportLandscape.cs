@@ -66,7 +66,7 @@ namespace IxmeTra
         /// </summary>
         void Fab_Click(object sender, EventArgs e)
         {
-            new VibratorAndSound(this).chick();
+            new VibratorAndSound(this).click();
             createWebPrintJob();
         }
 

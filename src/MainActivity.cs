@@ -45,7 +45,7 @@ namespace IxmeTra
                 button.fontButton();
                 button.Click += (sender, e) =>
                 {
-                    new VibratorAndSound(this).chick();
+                    new VibratorAndSound(this).click();
                     StartActivity(drawerMenu.menuClick(this, id));
                 };
             }

@@ -64,7 +64,7 @@ namespace IxmeTra
 
         void BtnSearch_Click(object sender, EventArgs e)
         {
-            new VibratorAndSound(this).chick();
+            new VibratorAndSound(this).click();
             string date = edtDate.Text.Trim();
             if (date.Equals(""))
             {

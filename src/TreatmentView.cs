@@ -48,7 +48,7 @@ namespace IxmeTra
 
         void BtnSearch_Click(object sender, EventArgs e)
         {
-            new VibratorAndSound(this).chick();
+            new VibratorAndSound(this).click();
             if (!int.TryParse(edtVchNo.Text.Trim(), out int vchNo) || !int.TryParse(edtYearNo.Text.Trim(), out int yearNo))
             {
                 ToastCustom.toast(this, "الرجاء إدخال رقم السند والسنة", false);

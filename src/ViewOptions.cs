@@ -41,7 +41,7 @@ namespace IxmeTra
             imgSound.SetImageResource(vibratorAndSound.getSound());
             imgSound.Click += (sender, e) =>
             {
-                vibratorAndSound.chick();
+                vibratorAndSound.click();
                 vibratorAndSound.setSound(flip(vibratorAndSound.getSound()));
                 imgSound.SetImageResource(vibratorAndSound.getSound());
             };
@@ -49,7 +49,7 @@ namespace IxmeTra
             imgVibrator.SetImageResource(vibratorAndSound.getVibrator());
             imgVibrator.Click += (sender, e) =>
             {
-                vibratorAndSound.chick();
+                vibratorAndSound.click();
                 vibratorAndSound.setVibrator(flip(vibratorAndSound.getVibrator()));
                 imgVibrator.SetImageResource(vibratorAndSound.getVibrator());
             };
@@ -73,7 +73,7 @@ namespace IxmeTra
         /// </summary>
         void BtnUpdateData_Click(object sender, EventArgs e)
         {
-            vibratorAndSound.chick();
+            vibratorAndSound.click();
             ProgressDialog progress = ToastCustom.progressSpinner(this);
             progress.Show();
             ToastCustom.runDownloadData(this, progress, 30);

@@ -59,8 +59,7 @@ namespace IxmeTra.Elements
 
         private void ListDrawer_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
-            VibratorAndSound vc = new VibratorAndSound(this.context);
-            vc.chick();
+            new VibratorAndSound(this.context).click();
             // e.Id is the list position, because DrawerScreenAdapter.GetItemId returns the
             // position; the item is read from the list this drawer shows.
             var item = ((DrawerScreenAdapter)listDrawer.Adapter)[(int)e.Id];
@@ -119,8 +118,7 @@ namespace IxmeTra.Elements
             {
                 // These three screens need downloaded data. Without it a no-data dialog is shown
                 // and type stays null.
-                VibratorAndSound vcc = new VibratorAndSound(this.context);
-                if (vcc.isUpdateData())
+                if (new VibratorAndSound(this.context).isUpdateData())
                 {
                     if (item.TitleItem.Equals("الجلسات اليومية"))
                     {

@@ -154,7 +154,7 @@ namespace IxmeTra.Elements
                     context.RunOnUiThread(() =>
                     {
                         progress.Dismiss();
-                        new VibratorAndSound(context).chick();
+                        new VibratorAndSound(context).click();
                         snackbar(context);
                     });
                 }
@@ -214,7 +214,7 @@ namespace IxmeTra.Elements
             txt_details.Text = "الهاتف غير متصل بالإنترنت .";
             btn_next.Click += delegate
             {
-                new VibratorAndSound(context).chick();
+                new VibratorAndSound(context).click();
                 dialog.Dismiss();
             };
             txt_title.fontColumnDetails();
@@ -237,7 +237,7 @@ namespace IxmeTra.Elements
                 "\n\nالرجاء إعادة تشغيل هاتفك إذا استمرت المشكلة .";
             btn_next.Click += delegate
             {
-                new VibratorAndSound(context).chick();
+                new VibratorAndSound(context).click();
                 dialog.Dismiss();
             };
             txt_title.fontColumnDetails();
@@ -264,7 +264,7 @@ namespace IxmeTra.Elements
             txt_details.Text = "لا يوجد بيانات\nالرجاء التأكد من صحة البيانات المدخلة، والمحاولة مرة أخرى .";
             btn_next.Click += delegate
             {
-                new VibratorAndSound(context).chick();
+                new VibratorAndSound(context).click();
                 dialog.Dismiss();
                 context.Finish();
             };
@@ -291,7 +291,7 @@ namespace IxmeTra.Elements
             txt_details.Text = details;
             btn_next.Click += delegate
             {
-                new VibratorAndSound(context).chick();
+                new VibratorAndSound(context).click();
                 dialog.Dismiss();
             };
             txt_title.fontColumnDetails();

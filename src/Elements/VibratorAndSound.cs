@@ -39,7 +39,7 @@ namespace IxmeTra.Elements
         }
 
 		[Obsolete]
-		public void chick()
+		public void click()
         {
 			sound();
 			vibrator();

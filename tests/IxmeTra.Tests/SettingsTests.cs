@@ -9,7 +9,7 @@ namespace IxmeTra.Tests;
 public class SettingsTests : AppTest
 {
     [Fact]
-    public void A_switch_click_stores_and_shows_the_other_state_and_chick_follows_the_stored_states()
+    public void A_switch_click_stores_and_shows_the_other_state_and_click_feedback_follows_the_stored_states()
     {
         Launch();
         Item("listDrawer", 4);
