@@ -80,8 +80,7 @@ namespace IxmeTra
             // TitlePrint is used both as the job name and as the adapter's document name.
             string jobName = rowReportHtml.TitlePrint;
 
-            PrintDocumentAdapter printAdapter;
-            printAdapter = webView1.CreatePrintDocumentAdapter(jobName);
+            PrintDocumentAdapter printAdapter = webView1.CreatePrintDocumentAdapter(jobName);
 
             PrintAttributes.Builder builder = new PrintAttributes.Builder();
 
@@ -92,7 +91,7 @@ namespace IxmeTra
             else
                 builder.SetMediaSize(PrintAttributes.MediaSize.UnknownLandscape);
 
-            PrintJob printJob = printManager.Print(jobName, printAdapter, builder.Build());
+            printManager.Print(jobName, printAdapter, builder.Build());
         }
 
         /// <summary>

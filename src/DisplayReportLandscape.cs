@@ -88,7 +88,7 @@ namespace IxmeTra
                 builder.SetMediaSize(Android.Print.PrintAttributes.MediaSize.UnknownLandscape);
             }
             
-            var printJob = printManager.Print(jobName, printAdapter, builder.Build());
+            printManager.Print(jobName, printAdapter, builder.Build());
         }
 
 

@@ -62,10 +62,7 @@ namespace IxmeTra
             view.FindViewById<TextView>(Resource.Id.txtInfoDate).Text = v.Fld_InfoDate;
             view.FindViewById<TextView>(Resource.Id.txtFirstSettingDate).Text = v.Fld_FirstSettingDate;
             view.FindViewById<TextView>(Resource.Id.txtCaseLastSeatDate).Text = v.Fld_CaseLastSeatDate;
-            // ToString() on the seat count never returns null here, so the empty-string fallback
-            // is not what shows when the count is missing; a nullable count with no value renders
-            // as an empty string through ToString itself.
-            view.FindViewById<TextView>(Resource.Id.txtCaseSeatCount).Text = v.Fld_CaseSeatCount.ToString() ?? "";
+            view.FindViewById<TextView>(Resource.Id.txtCaseSeatCount).Text = v.Fld_CaseSeatCount.ToString();
             // Same joining rule as the case kind: overall state first, then the specific state,
             // each side empty when null.
             view.FindViewById<TextView>(Resource.Id.txtStateName).Text = v.Fld_AllStateName + " - " + v.Fld_StateName;

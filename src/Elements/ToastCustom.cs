@@ -50,19 +50,18 @@ namespace IxmeTra.Elements
         }
 
         /// <summary>
-        /// taskId is passed to RequestWindowFeature as a window feature flag. Call this before
+        /// featureId is passed to RequestWindowFeature as a window feature flag. Call this before
         /// SetContentView, because a feature requested afterwards throws.
         /// </summary>
-        public static Dialog dialogDownload(Activity context, int taskId)
+        public static Dialog dialogDownload(Activity context, int featureId)
         {
             Dialog dialog = new Dialog(context);
-            dialog.RequestWindowFeature(taskId);
+            dialog.RequestWindowFeature(featureId);
             dialog.SetContentView(Resource.Layout.dialog_routine);
             // Not cancelable, so the dialog stays until code dismisses it.
             dialog.SetCancelable(false);
             ImageView information_img = dialog.FindViewById<ImageView>(Resource.Id.information_img);
-            Animation animation1 = AnimationUtils.LoadAnimation(context, Resource.Animation.shake);
-            information_img.StartAnimation(animation1);
+            information_img.StartAnimation(AnimationUtils.LoadAnimation(context, Resource.Animation.shake));
             return dialog;
         }
 
@@ -114,13 +113,13 @@ namespace IxmeTra.Elements
             snackbar.View.SetBackgroundResource(Resource.Drawable.drawable_background_succes);
             snackbar.SetActionTextColor((int)Color.ParseColor("#ffc4dcff"));
 
-            TextView textMain = (TextView)snackbar.View.FindViewById<TextView>(Resource.Id.snackbar_text);
+            TextView textMain = snackbar.View.FindViewById<TextView>(Resource.Id.snackbar_text);
             textMain.SetBackgroundResource(Resource.Drawable.drawable_text_snackbar);
             textMain.SetTextSize(ComplexUnitType.Dip, 18);
             textMain.fontColumnDetails();
 
 
-            TextView textAction = (TextView)snackbar.View.FindViewById<TextView>(Resource.Id.snackbar_action);
+            TextView textAction = snackbar.View.FindViewById<TextView>(Resource.Id.snackbar_action);
             textAction.SetTextColor(Color.ParseColor("#ffc4dcff"));
             textAction.SetTextSize(ComplexUnitType.Dip, 22);
             textAction.fontColumnDetails();

@@ -98,7 +98,7 @@ namespace IxmeTra.Report
         /// </summary>
         public static string valueP(string value,string fontSize)
         {
-            return "<p style=\"font-size:"+fontSize+";\">" + value.Replace("\n", "<br>").ToString() + "</p>";
+            return "<p style=\"font-size:"+fontSize+";\">" + value.Replace("\n", "<br>") + "</p>";
         }
         /// <summary>
         /// Every wrapper turns "\n" into "&lt;br&gt;" so that multi-line text keeps its breaks in
@@ -106,56 +106,56 @@ namespace IxmeTra.Report
         /// </summary>
         public static string valueBold(string value)
         {
-            return "<b>" + value.Replace("\n", "<br>").ToString() + "</b>";
+            return "<b>" + value.Replace("\n", "<br>") + "</b>";
         }
         public static string valueBoldRed(string value)
         {
-            return "<b style=\"color:red;\">" + value.Replace("\n", "<br>").ToString() + "</b>";
+            return "<b style=\"color:red;\">" + value.Replace("\n", "<br>") + "</b>";
         }
         public static string valueBold(string value, string fontSize)
         {
-            return "<b style=\"font-size:" + fontSize + ";\">" + value.Replace("\n", "<br>").ToString() + "</b>";
+            return "<b style=\"font-size:" + fontSize + ";\">" + value.Replace("\n", "<br>") + "</b>";
         }
         public static string valueUnderline(string value)
         {
-            return "<u>" + value.Replace("\n", "<br>").ToString() + "</u>";
+            return "<u>" + value.Replace("\n", "<br>") + "</u>";
         }
         public static string valueLi(string value)
         {
-            return "<li>" + value.Replace("\n", "<br>").ToString() + "</li>";
+            return "<li>" + value.Replace("\n", "<br>") + "</li>";
         }
         public static string valueLi(string value, string fontSize)
         {
-            return "<li style=\"font-size:" + fontSize + ";\">" + value.Replace("\n", "<br>").ToString() + "</li>";
+            return "<li style=\"font-size:" + fontSize + ";\">" + value.Replace("\n", "<br>") + "</li>";
         }
         public static string valueLabel(string value)
         {
-            return "<label>" + value.Replace("\n", "<br>").ToString() + "</label>";
+            return "<label>" + value.Replace("\n", "<br>") + "</label>";
         }
 
         public static string valueLabel(string value, string fontSize)
         {
-            return "<label style=\"font-size:" + fontSize + ";\">" + value.Replace("\n", "<br>").ToString() + "</label>";
+            return "<label style=\"font-size:" + fontSize + ";\">" + value.Replace("\n", "<br>") + "</label>";
         }
 
 
         public static string valueDt(string value)
         {
-            return "<dt>" + value.Replace("\n", "<br>").ToString() + "</dt>";
+            return "<dt>" + value.Replace("\n", "<br>") + "</dt>";
         }
         public static string valueDt(string value, string fontSize)
         {
-            return "<dt style=\"font-size:" + fontSize + ";\">" + value.Replace("\n", "<br>").ToString() + "</dt>";
+            return "<dt style=\"font-size:" + fontSize + ";\">" + value.Replace("\n", "<br>") + "</dt>";
         }
 
 
         public static string valueDd(string value)
         {
-            return "<dd>" + value.Replace("\n", "<br>").ToString() + "</dd>";
+            return "<dd>" + value.Replace("\n", "<br>") + "</dd>";
         }
         public static string valueDd(string value, string fontSize)
         {
-            return "<dd style=\"font-size:" + fontSize + ";\">" + value.Replace("\n", "<br>").ToString() + "</dd>";
+            return "<dd style=\"font-size:" + fontSize + ";\">" + value.Replace("\n", "<br>") + "</dd>";
         }
 
     }

@@ -25,8 +25,7 @@ namespace IxmeTra.WebAPI
 
         public GetJson()
         {
-            string j = getJsonNoToken(getUrl.conn());
-            ValueToken valueToken = getValueToken(j);
+            getValueToken(getJsonNoToken(getUrl.conn()));
         }
         public string SendRequestWithClientCertificate(string url)
         {
@@ -80,8 +79,7 @@ namespace IxmeTra.WebAPI
         }
         public string getJson_1(string url)
         {
-            WebRequest request = null;
-            request = WebRequest.Create(url);
+            WebRequest request = WebRequest.Create(url);
             request.Headers.Add("Authorization", "Bearer " + ValueStatic.token);
             request.Timeout = int.MaxValue;
             request.Method = "GET";
@@ -150,8 +148,7 @@ namespace IxmeTra.WebAPI
         }
         public string getJsonNoToken_1(string url)
         {
-            WebRequest request = null;
-            request = WebRequest.Create(url);
+            WebRequest request = WebRequest.Create(url);
             request.Timeout = int.MaxValue;
             request.Method = "GET";
             using (WebResponse response = request.GetResponse())
@@ -855,7 +852,7 @@ namespace IxmeTra.WebAPI
                 ret.Fld_OrderTypeName = ((Newtonsoft.Json.Linq.JValue)item["Fld_OrderTypeName"]).ToString();
                 ret.Fld_CaseIndex = ((Newtonsoft.Json.Linq.JValue)item["Fld_CaseIndex"]).ToString();
                 // Numbered among the rows kept, so a judge's rows count from 1.
-                ret.Number = (retl.Count + 1).ToString() + "";
+                ret.Number = (retl.Count + 1).ToString();
                 if (valueEmployeeName.Equals(""))
                 {
                     retl.Add(ret);
