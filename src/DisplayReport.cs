@@ -18,7 +18,7 @@ namespace IxmeTra
     public class DisplayReport : Activity
     {
         private WebView webView;
-        private WebView webView1;
+        private WebView webViewPrint;
         private ProgressDialog   progressDownload;
         RowReportHtml rowReportHtml;
 
@@ -48,7 +48,7 @@ namespace IxmeTra
                 // The asset base URL lets relative paths in the report HTML resolve against the
                 // app's assets folder.
                 webView .LoadDataWithBaseURL("file:///android_asset/", rowReportHtml.Html, "text/html", "UTF-8", null);
-                webView1.LoadDataWithBaseURL("file:///android_asset/", rowReportHtml.HtmlPrint, "text/html", "UTF-8", null);
+                webViewPrint.LoadDataWithBaseURL("file:///android_asset/", rowReportHtml.HtmlPrint, "text/html", "UTF-8", null);
             });
 
             // The spinner stays up a fixed 700 ms after the loads are queued. It does not wait for
@@ -70,7 +70,7 @@ namespace IxmeTra
         }
 
         /// <summary>
-        /// Prints from webView1, so the print copy only holds content after getAllData's UI
+        /// Prints from webViewPrint, so the print copy only holds content after getAllData's UI
         /// callback has loaded HtmlPrint.
         /// </summary>
         private void createWebPrintJob()
@@ -80,7 +80,7 @@ namespace IxmeTra
             // TitlePrint is used both as the job name and as the adapter's document name.
             string jobName = rowReportHtml.TitlePrint;
 
-            PrintDocumentAdapter printAdapter = webView1.CreatePrintDocumentAdapter(jobName);
+            PrintDocumentAdapter printAdapter = webViewPrint.CreatePrintDocumentAdapter(jobName);
 
             PrintAttributes.Builder builder = new PrintAttributes.Builder();
 
@@ -117,22 +117,22 @@ namespace IxmeTra
             webView.Settings.SafeBrowsingEnabled = true;
             webView.Settings.UseWideViewPort = true;
 
-            webView1 = FindViewById<WebView>(Resource.Id.dispaly_print_web2);
-            webView1.SetWebChromeClient(new WebChromeClient());
-            webView1.Settings.JavaScriptEnabled = true;
+            webViewPrint = FindViewById<WebView>(Resource.Id.dispaly_print_web2);
+            webViewPrint.SetWebChromeClient(new WebChromeClient());
+            webViewPrint.Settings.JavaScriptEnabled = true;
 
-            webView1.Settings.DomStorageEnabled = true;
-            webView1.Settings.AllowFileAccess = true;
-            webView1.Settings.JavaScriptCanOpenWindowsAutomatically = true;
-            webView1.Settings.SetSupportMultipleWindows(true);
-            webView1.Settings.SetSupportZoom(true);
-            webView1.Settings.BuiltInZoomControls = true;
-            webView1.Settings.LoadWithOverviewMode = true;
-            webView1.Settings.DisplayZoomControls = false;
-            webView1.Settings.AllowContentAccess = true;
-            webView1.Settings.DefaultTextEncodingName = "utf-8";
-            webView1.Settings.SafeBrowsingEnabled = true;
-            webView1.Settings.UseWideViewPort = true;
+            webViewPrint.Settings.DomStorageEnabled = true;
+            webViewPrint.Settings.AllowFileAccess = true;
+            webViewPrint.Settings.JavaScriptCanOpenWindowsAutomatically = true;
+            webViewPrint.Settings.SetSupportMultipleWindows(true);
+            webViewPrint.Settings.SetSupportZoom(true);
+            webViewPrint.Settings.BuiltInZoomControls = true;
+            webViewPrint.Settings.LoadWithOverviewMode = true;
+            webViewPrint.Settings.DisplayZoomControls = false;
+            webViewPrint.Settings.AllowContentAccess = true;
+            webViewPrint.Settings.DefaultTextEncodingName = "utf-8";
+            webViewPrint.Settings.SafeBrowsingEnabled = true;
+            webViewPrint.Settings.UseWideViewPort = true;
 
             FloatingActionButton fab = FindViewById<FloatingActionButton>(Resource.Id.dispaly_print_fab);
             fab.Click += Fab_Click;

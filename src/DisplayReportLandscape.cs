@@ -14,7 +14,7 @@ namespace IxmeTra
     public class DisplayReportLandscape : Activity
     {
         WebView webView;
-        WebView webView1;
+        WebView webViewPrint;
         ProgressDialog progressDownload;
         RowReportHtml rowReportHtml;
 
@@ -27,7 +27,7 @@ namespace IxmeTra
             progressDownload.SetMessage("جاري تحميل الملف ...");
             progressDownload.Show();
             // Runs on a worker thread, while setElementsView below runs on the UI thread; webView
-            // and webView1 are only touched inside RunOnUiThread, which queues behind this
+            // and webViewPrint are only touched inside RunOnUiThread, which queues behind this
             // OnCreate, so both are assigned by then.
             System.Threading.Tasks.Task.Factory.StartNew(() => getAllData());
 
@@ -46,9 +46,9 @@ namespace IxmeTra
                 // The asset base URL lets the report HTML reference files bundled in the app's
                 // assets folder.
                 webView.LoadDataWithBaseURL("file:///android_asset/", rowReportHtml.Html, "text/html", "UTF-8", null);
-                // webView1 holds the print version of the report; the printing service always
+                // webViewPrint holds the print version of the report; the printing service always
                 // reads from this view, never from the visible one.
-                webView1.LoadDataWithBaseURL("file:///android_asset/", rowReportHtml.HtmlPrint, "text/html", "UTF-8", null);
+                webViewPrint.LoadDataWithBaseURL("file:///android_asset/", rowReportHtml.HtmlPrint, "text/html", "UTF-8", null);
             });
 
             // The spinner is closed after a fixed 700 ms, not when the pages finish loading, so a
@@ -76,7 +76,7 @@ namespace IxmeTra
 
             // Used both as the adapter's document name and as the print job name.
             var jobName = rowReportHtml.TitlePrint;
-            var printAdapter = webView1.CreatePrintDocumentAdapter(jobName);
+            var printAdapter = webViewPrint.CreatePrintDocumentAdapter(jobName);
             var builder = new Android.Print.PrintAttributes.Builder();
             // Orientation 1 prints on portrait A4; any other value prints on landscape paper of
             // unknown size.
@@ -114,21 +114,21 @@ namespace IxmeTra
             webView.Settings.SafeBrowsingEnabled = true;
             webView.Settings.UseWideViewPort = true;
 
-            webView1 = FindViewById<WebView>(Resource.Id.webView1);
-            webView1.SetWebChromeClient(new WebChromeClient());
-            webView1.Settings.JavaScriptEnabled = true;
-            webView1.Settings.DomStorageEnabled = true;
-            webView1.Settings.AllowFileAccess = true;
-            webView1.Settings.JavaScriptCanOpenWindowsAutomatically = true;
-            webView1.Settings.SetSupportMultipleWindows(true);
-            webView1.Settings.SetSupportZoom(true);
-            webView1.Settings.BuiltInZoomControls = true;
-            webView1.Settings.LoadWithOverviewMode = true;
-            webView1.Settings.DisplayZoomControls = false;
-            webView1.Settings.AllowContentAccess = true;
-            webView1.Settings.DefaultTextEncodingName = "utf-8";
-            webView1.Settings.SafeBrowsingEnabled = true;
-            webView1.Settings.UseWideViewPort = true;
+            webViewPrint = FindViewById<WebView>(Resource.Id.webView1);
+            webViewPrint.SetWebChromeClient(new WebChromeClient());
+            webViewPrint.Settings.JavaScriptEnabled = true;
+            webViewPrint.Settings.DomStorageEnabled = true;
+            webViewPrint.Settings.AllowFileAccess = true;
+            webViewPrint.Settings.JavaScriptCanOpenWindowsAutomatically = true;
+            webViewPrint.Settings.SetSupportMultipleWindows(true);
+            webViewPrint.Settings.SetSupportZoom(true);
+            webViewPrint.Settings.BuiltInZoomControls = true;
+            webViewPrint.Settings.LoadWithOverviewMode = true;
+            webViewPrint.Settings.DisplayZoomControls = false;
+            webViewPrint.Settings.AllowContentAccess = true;
+            webViewPrint.Settings.DefaultTextEncodingName = "utf-8";
+            webViewPrint.Settings.SafeBrowsingEnabled = true;
+            webViewPrint.Settings.UseWideViewPort = true;
 
             FloatingActionButton Fab = FindViewById<FloatingActionButton>(Resource.Id.fab);
             Fab.Click += Fab_Click;
