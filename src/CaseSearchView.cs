@@ -68,9 +68,9 @@ namespace IxmeTra
                 return;
             }
             string province = spinnerSideImport.SelectedItem?.ToString() ?? "";
-            string plaseCourts = spinnerCourts.SelectedItem?.ToString() ?? "";
+            string placeCourts = spinnerCourts.SelectedItem?.ToString() ?? "";
             int sideImNo = new RetSideImportDataSource(helper).getFld_SideImNo(province);
-            int placeCourtsNo = new RetCourtsDataSource(helper).getFld_PlaceCourtsNo(plaseCourts);
+            int placeCourtsNo = new RetCourtsDataSource(helper).getFld_PlaceCourtsNo(placeCourts);
             List<RetSittingsData> sittings = null;
             ToastCustom.downloadRows(this, () =>
             {
@@ -85,7 +85,7 @@ namespace IxmeTra
             {
                 DataStatic.retCaseData = cases[0];
                 DataStatic.province = province;
-                DataStatic.plaseCourts = plaseCourts;
+                DataStatic.placeCourts = placeCourts;
                 showReport(sittings);
             });
         }
@@ -99,7 +99,7 @@ namespace IxmeTra
             RetCaseData row = DataStatic.retCaseData;
             string title = "بيانات القضية رقم " + row.Fld_CaseHandlyNo;
             string html = setReportHtml.setNoMargin_html()
-                + setReportHtml.setTop_Table(DataStatic.province, DataStatic.plaseCourts, title)
+                + setReportHtml.setTop_Table(DataStatic.province, DataStatic.placeCourts, title)
                 + ReportRetCaseData.setReport(row)
                 + setReportHtml.newLine()
                 + setReportHtml.setS_Table()

@@ -12,7 +12,7 @@ namespace IxmeTra.Elements
 
 
         public static string province = "";
-        public static string plaseCourts = "";
+        public static string placeCourts = "";
 
 
         /// <summary>

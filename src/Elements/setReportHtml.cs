@@ -70,7 +70,7 @@ namespace IxmeTra.Elements
         /// images, then blank number, date and attachment lines drawn as dots. The title table
         /// follows the header.
         /// </summary>
-        public static string setTop_Table(string province, string plaseCourts, string title)
+        public static string setTop_Table(string province, string placeCourts, string title)
         {
             string value ="<header id=\"header\" class=\"d - flex align - items - center fixed-top\" style=\"border - bottom:initial; border - block - color:cadetblue; border - bottom - style:groove;\">"+
                 "<table style=\"font-size:12px; overflow-x:auto;\" width=\"100%\" dir=\"rtl\"><tr>"
@@ -80,7 +80,7 @@ namespace IxmeTra.Elements
                + setReportHtml.newLine()
                + setReportHtml.valueBold(province, "18px")
                + setReportHtml.newLine()
-               + setReportHtml.valueBold(plaseCourts, "14px")
+               + setReportHtml.valueBold(placeCourts, "14px")
                + "</td>"
 
                + "<td width=\"34%\" style=\"font-size:16px;\" colspan=\"4\" align=\"center\"\">"

@@ -136,27 +136,27 @@ namespace IxmeTra.WebAPI
         }
 
         //case GetJson6
-        public static string caseData(string caseHandlyNo, int sideImNo, int plaseCourtsNo, int kindCaseNo, int kindCasePrimNo)
+        public static string caseData(string caseHandlyNo, int sideImNo, int placeCourtsNo, int kindCaseNo, int kindCasePrimNo)
         {
             // caseHandlyNo is appended as raw text; a value containing spaces or '&' is not
             // escaped.
             string url_ = url + "/GetJson6?Yaho=" + ValueStatic.getYaho()
                 + "&Fld_CaseHandlyNo=" + caseHandlyNo;// 3 - 2022
             url_ += string.Format("&Fld_SideImpNo={0}", sideImNo);
-            url_ += string.Format("&Fld_PlaceCourtsNo={0}", plaseCourtsNo);
+            url_ += string.Format("&Fld_PlaceCourtsNo={0}", placeCourtsNo);
             url_ += string.Format("&Fld_KindCaseNo={0}", kindCaseNo);
             url_ += string.Format("&Fld_KindCasePrimeNo={0}", kindCasePrimNo);
             return url_;
         }
 
         //case_Sittings GetJson7
-        public static string sittingsData(string caseHandlyNo, int sideImNo, int plaseCourtsNo, int kindCaseNo, int kindCasePrimNo)
+        public static string sittingsData(string caseHandlyNo, int sideImNo, int placeCourtsNo, int kindCaseNo, int kindCasePrimNo)
         {
             // Takes the same parameters in the same order as caseData; only the endpoint differs.
             string url_ = url + "/GetJson7?Yaho=" + ValueStatic.getYaho()
                 + "&Fld_CaseHandlyNo=" + caseHandlyNo;
             url_ += string.Format("&Fld_SideImpNo={0}", sideImNo);
-            url_ += string.Format("&Fld_PlaceCourtsNo={0}", plaseCourtsNo);
+            url_ += string.Format("&Fld_PlaceCourtsNo={0}", placeCourtsNo);
             url_ += string.Format("&Fld_KindCaseNo={0}", kindCaseNo);
             url_ += string.Format("&Fld_KindCasePrimeNo={0}", kindCasePrimNo);
             return url_;
@@ -174,11 +174,11 @@ namespace IxmeTra.WebAPI
         }
 
         //caseSittingsDataByDate GetJson10
-        public static string caseSittingDataByDate(int sideImNo, int plaseCourtsNo, string SittingDate)
+        public static string caseSittingDataByDate(int sideImNo, int placeCourtsNo, string SittingDate)
         {
             string url_ = url + "/GetJson10?Yaho=" + ValueStatic.getYaho();
             url_ += string.Format("&Fld_SideImNo={0}", sideImNo);
-            url_ += string.Format("&Fld_PlaceCourtsNo={0}", plaseCourtsNo);
+            url_ += string.Format("&Fld_PlaceCourtsNo={0}", placeCourtsNo);
             // SittingDate is passed as text in whatever format the caller produced; it is not
             // escaped or checked here.
             url_ += "&SittingDate=" + SittingDate;
@@ -186,20 +186,20 @@ namespace IxmeTra.WebAPI
         }
 
         //caseSittingData GetJson11
-        public static string caseSittingData(int sideImNo, int plaseCourtsNo)
+        public static string caseSittingData(int sideImNo, int placeCourtsNo)
         {
             string url_ = url + "/GetJson11?Yaho=" + ValueStatic.getYaho();
             url_ += string.Format("&Fld_SideImNo={0}", sideImNo);
-            url_ += string.Format("&Fld_PlaceCourtsNo={0}", plaseCourtsNo);
+            url_ += string.Format("&Fld_PlaceCourtsNo={0}", placeCourtsNo);
             return url_;
         }
 
         //employeeData GetJson12
-        public static string employeeData(int sideImNo, int plaseCourtsNo)
+        public static string employeeData(int sideImNo, int placeCourtsNo)
         {
             string url_ = url + "/GetJson12?Yaho=" + ValueStatic.getYaho();
             url_ += string.Format("&Fld_SideImNo={0}", sideImNo);
-            url_ += string.Format("&Fld_PlaceCourtsNo={0}", plaseCourtsNo);
+            url_ += string.Format("&Fld_PlaceCourtsNo={0}", placeCourtsNo);
             return url_;
         }
     }
